@@ -1414,7 +1414,7 @@ public class MoveAirPlane : MonoBehaviour
 	/// </summary>
 	public void enableBrakes()
 	{
-		isBreak = false;
+		isBreak = true;
 		if(Constants.CURRENT_AIRCRAFT_IDENTIFIER == "chaosDragon")
 		{
 			foreach(GameObject brake in GameObject.FindGameObjectsWithTag("AircraftBrake"))

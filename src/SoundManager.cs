@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[RequireComponent(typeof(AudioSource))]
+public class SoundManager : MonoBehaviour
+{
+	public void playStallBeep()
+	{
+		audio.Play();
+	}
+}
