@@ -7,7 +7,6 @@ namespace UnityEngine
 	public sealed class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool loop;
 		public float volume = 1f;
 
 		public bool isPlaying { get; private set; }

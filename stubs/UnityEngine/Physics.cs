@@ -5,10 +5,7 @@ using System;
 
 namespace UnityEngine
 {
-	public class Collider : Component
-	{
-		public bool isTrigger;
-	}
+	public class Collider : Component { }
 
 	public sealed class BoxCollider : Collider
 	{
@@ -27,13 +24,9 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public float distance;
-		public Collider collider;
 	}
 
-	public struct Ray
-	{
-		public Vector3 origin, direction;
-	}
+	public struct Ray { }
 
 	public sealed class Rigidbody : Component
 	{
@@ -86,7 +79,6 @@ namespace UnityEngine
 				{
 					nearest = enter;
 					hitInfo.distance = enter;
-					hitInfo.collider = box;
 				}
 			}
 			return nearest < float.MaxValue;
