@@ -89,6 +89,13 @@ public class FlightScene
 		return s;
 	}
 
+	/// <summary>The dragon's body (OnCollisionEnter/Exit) or its ground trigger (OnTriggerEnter/Exit) meets or leaves the object.</summary>
+	public void Contact(string message, GameObject other)
+	{
+		Collider collider = other.GetComponent<Collider>();
+		dragon.SendMessage(message, message.StartsWith("OnCollision") ? new Collision(collider) : collider);
+	}
+
 	static GameObject Child(GameObject parent, string name, string tag)
 	{
 		GameObject child = new GameObject(name) { tag = tag };

@@ -22,7 +22,7 @@ static class Program
 		{
 			string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			if (words.Length == 0) continue;
-			string error = Command(words, scene.dragon);
+			string error = Command(words, scene);
 			Console.WriteLine(error ?? scene.Status());
 		}
 		return 0;
@@ -31,7 +31,7 @@ static class Program
 	static float Number(string word) { return float.Parse(word, CultureInfo.InvariantCulture); }
 
 	/// <summary>Carries out one command; gives an error message, or null.</summary>
-	static string Command(string[] w, GameObject dragon)
+	static string Command(string[] w, FlightScene scene)
 	{
 		GameObject target = w.Length > 1 ? GameObject.Find(w[1]) : null;
 		switch (w[0])
@@ -48,10 +48,10 @@ static class Program
 		{
 			case "click": target.SendMessage("OnClick"); return null;
 			case "slide": target.GetComponent<UISlider>().sliderValue = Number(w[2]); return null;
-			case "hit": dragon.SendMessage("OnCollisionEnter", new Collision(target.GetComponent<Collider>())); return null;
-			case "leave": dragon.SendMessage("OnCollisionExit", new Collision(target.GetComponent<Collider>())); return null;
-			case "touch": dragon.SendMessage("OnTriggerEnter", target.GetComponent<Collider>()); return null;
-			case "lift": dragon.SendMessage("OnTriggerExit", target.GetComponent<Collider>()); return null;
+			case "hit": scene.Contact("OnCollisionEnter", target); return null;
+			case "leave": scene.Contact("OnCollisionExit", target); return null;
+			case "touch": scene.Contact("OnTriggerEnter", target); return null;
+			case "lift": scene.Contact("OnTriggerExit", target); return null;
 		}
 		return "unknown command " + w[0];
 	}

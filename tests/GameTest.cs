@@ -40,11 +40,7 @@ public abstract class GameTest
 
 	protected static void Click(string name) { GameObject.Find(name).SendMessage("OnClick"); }
 
-	protected void Send(string message, string name)
-	{
-		Collider collider = GameObject.Find(name).GetComponent<Collider>();
-		s.dragon.SendMessage(message, message.StartsWith("OnCollision") ? new Collision(collider) : collider);
-	}
+	protected void Send(string message, string name) { s.Contact(message, GameObject.Find(name)); }
 
 	protected static int Count(string tag) { return GameObject.FindGameObjectsWithTag(tag).Length; }
 

@@ -126,11 +126,7 @@ namespace UnityEngine
 			Component c = (Component)Activator.CreateInstance(type);
 			c.gameObject = this;
 			components.Add(c);
-			if (c is MonoBehaviour)
-			{
-				Host.Call(c, "Awake", null);
-				Host.Call(c, "OnEnable", null);
-			}
+			Wake(c);
 			return c;
 		}
 
@@ -175,12 +171,15 @@ namespace UnityEngine
 
 		internal void Awaken()
 		{
-			foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().ToList())
-			{
-				Host.Call(behaviour, "Awake", null);
-				Host.Call(behaviour, "OnEnable", null);
-			}
+			foreach (Component c in components.ToList()) Wake(c);
 			for (int i = 0; i < transform.childCount; i++) transform.GetChild(i).gameObject.Awaken();
+		}
+
+		static void Wake(Component c)
+		{
+			if (!(c is MonoBehaviour)) return;
+			Host.Call(c, "Awake", null);
+			Host.Call(c, "OnEnable", null);
 		}
 
 		internal void DestroyAll()
