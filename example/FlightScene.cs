@@ -73,7 +73,8 @@ public class FlightScene
 		water.AddComponent<BoxCollider>().size = new Vector3(1000, 10, 1000);
 		new GameObject("WaterSplash") { tag = "WaterSplash" }.AddComponent<ParticleEmitter>();
 		new GameObject("WaterSplash2") { tag = "WaterSplash2" }.AddComponent<ParticleEmitter>();
-		new GameObject("TutorialRing");
+		new GameObject("TutorialRing").SetActive(false);
+		new GameObject("SoundManager") { tag = "SoundManager" }.AddComponent<SoundManager>();
 
 		GameObject tutorialMenu = new GameObject("TutorialMenu") { tag = "TutorialMenu" };
 		GameObject instructionSprite = Child(tutorialMenu, "InstructionSprite", "Untagged");

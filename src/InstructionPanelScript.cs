@@ -83,7 +83,7 @@ public class InstructionPanelScript : MonoBehaviour
 			// characters for the closing bracket.
 			if (c == '[')
 			{
-				for (int i = 0; i < 20; ++i)
+				for (int i = 0; i < 20 && mOffset < mText.Length; ++i)
 				{
 					val = mText.Substring(0, ++mOffset);
 					int closingBracket = val.IndexOf(']', mOffset - 1);
@@ -92,7 +92,7 @@ public class InstructionPanelScript : MonoBehaviour
 			}
 
 			// Escape sequence
-			else if (c == '\\') val = mText.Substring(0, ++mOffset);
+			else if (c == '\\' && mOffset < mText.Length) val = mText.Substring(0, ++mOffset);
 
 			// Append the visible portion of the text
 			mLabel.text = val;

@@ -31,6 +31,7 @@ public class LandingGearControllerScript : MonoBehaviour {
 			// Animated retraction takes 15 seconds, otherwise 1.
 			animationTime = 15;
 		}
+		CancelInvoke("landingGearDownAnimationCompleted");
 		Constants.getMoveAirPlaneBehaviour().isLandingGearDown = false;
 		//check the type of aircraft
 		if(Constants.CURRENT_AIRCRAFT_IDENTIFIER == "chaosDragon") {

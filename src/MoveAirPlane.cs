@@ -99,7 +99,7 @@ public class MoveAirPlane : MonoBehaviour
 		}
 		GameObject dragon = GameObject.FindGameObjectWithTag("dragon");
 		dragon.GetComponent<DragonControl>().startFlying();
-		dragon.transform.rotation = new Quaternion(0, 0, 0, 0);
+		dragon.transform.rotation = Quaternion.identity;
 	}
 	
 	void FixedUpdate()
@@ -270,6 +270,7 @@ public class MoveAirPlane : MonoBehaviour
 			// Leaving the band clears isplayingBeep so playBeepSound can play once more.
 			if(GroundTrigger.triggered == 0 && speed>aircraftMinimumSpeedToStall && speed<aircraftMinimumSpeedToStall+80){
 				Debug.LogError("uz before playBeepSound()");
+				playBeepSound();
 			}else{
 				isplayingBeep = false;
 			}
@@ -612,6 +613,7 @@ public class MoveAirPlane : MonoBehaviour
 	{
 		if(!shouldStall){
 			if(GroundTrigger.triggered == 0 && speed>aircraftMinimumSpeedToStall && speed<aircraftMinimumSpeedToStall+80){
+				playBeepSound();
 			}else{
 				isplayingBeep = false;
 			}
@@ -854,7 +856,10 @@ public class MoveAirPlane : MonoBehaviour
 				// sets TutorialState to 0 so this runs once.
 				if(TutorialState == 6 && LoadMenuCalled == false)
 				{
-					GameObject tutorialRing = GameObject.Find("TutorialRing");
+					// GameObject.Find skips inactive objects, and the ring waits inactive until this step.
+					GameObject tutorialRing = null;
+					foreach(GameObject ring in Resources.FindObjectsOfTypeAll(typeof(GameObject)))
+						if(ring.name == "TutorialRing") tutorialRing = ring;
 					tutorialRing.SetActive(true);
 					tutorialRing.transform.position = GameObject.FindGameObjectWithTag("dragon").transform.position;
 					tutorialRing.transform.position = new Vector3(tutorialRing.transform.position.x,tutorialRing.transform.position.y,tutorialRing.transform.position.z + 300);
@@ -1310,7 +1315,10 @@ public class MoveAirPlane : MonoBehaviour
 			
 			if(TutorialState == 6 && LoadMenuCalled == false)
 			{
-				GameObject tutorialRing = GameObject.Find("TutorialRing");
+				// GameObject.Find skips inactive objects, and the ring waits inactive until this step.
+				GameObject tutorialRing = null;
+				foreach(GameObject ring in Resources.FindObjectsOfTypeAll(typeof(GameObject)))
+					if(ring.name == "TutorialRing") tutorialRing = ring;
 				tutorialRing.SetActive(true);
 				tutorialRing.transform.position = GameObject.FindGameObjectWithTag("dragon").transform.position;
 				tutorialRing.transform.position = new Vector3(tutorialRing.transform.position.x,tutorialRing.transform.position.y,tutorialRing.transform.position.z + 300);

@@ -169,6 +169,13 @@ public class HudTests : GameTest
 		Assert.Equal(85f, Signed(left.localEulerAngles.z), 3);
 		Assert.Equal(-85f, Signed(right.localEulerAngles.z), 3);
 
+		// Raised again before it counted as down: it stays up.
+		Click("landingGear");
+		Host.Run(5);
+		Click("landingGear");
+		Host.Run(6);
+		Assert.False(Mover.isLandingGearDown);
+
 		Send("OnTriggerEnter", "Ground");
 		Click("landingGear");
 		Assert.Equal("Landing_Gear_Up_Position", s.landingGear.spriteName);

@@ -47,6 +47,7 @@ public class TutorialTests : GameTest
 		}
 		Host.Run(3.1f);
 		Assert.Equal("tutorial_ring", Sprite);
+		Assert.Null(GameObject.Find("TutorialRing"));
 		Click("btnOk");
 		Host.Frame();
 		Assert.Equal(0, MoveAirPlane.TutorialState);

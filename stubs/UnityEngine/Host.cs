@@ -141,6 +141,17 @@ namespace UnityEngine
 			scheduled.Add(new Scheduled { owner = owner, method = method, routine = routine, due = now + delay, frame = frame });
 		}
 
+		internal static void Cancel(MonoBehaviour owner, string method)
+		{
+			scheduled.RemoveAll(s => s.owner == owner && s.method == method);
+		}
+
+		/// <summary>The scene's objects and components of the type, inactive ones too.</summary>
+		internal static Object[] All(Type type)
+		{
+			return scene.Where(go => !go.destroyed).SelectMany(go => go.components.Prepend<Object>(go)).Where(type.IsInstanceOfType).ToArray();
+		}
+
 		/// <summary>Runs a coroutine to its next yield: WaitForSeconds waits that long, anything else one frame.</summary>
 		internal static void Step(MonoBehaviour owner, IEnumerator routine)
 		{
@@ -193,6 +204,8 @@ namespace UnityEngine
 	public static class Resources
 	{
 		public static Object Load(string path) { return Host.Prefab(path); }
+
+		public static Object[] FindObjectsOfTypeAll(Type type) { return Host.All(type); }
 
 		public static void UnloadUnusedAssets() { }
 	}

@@ -237,6 +237,8 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time) { Host.Schedule(this, methodName, null, time); }
 
+		public void CancelInvoke(string methodName) { Host.Cancel(this, methodName); }
+
 		public void StartCoroutine(IEnumerator routine) { Host.Step(this, routine); }
 
 		public static void print(object message) { Debug.Log(message); }
