@@ -856,10 +856,7 @@ public class MoveAirPlane : MonoBehaviour
 				// sets TutorialState to 0 so this runs once.
 				if(TutorialState == 6 && LoadMenuCalled == false)
 				{
-					// GameObject.Find skips inactive objects, and the ring waits inactive until this step.
-					GameObject tutorialRing = null;
-					foreach(GameObject ring in Resources.FindObjectsOfTypeAll(typeof(GameObject)))
-						if(ring.name == "TutorialRing") tutorialRing = ring;
+					GameObject tutorialRing = findEvenInactive("TutorialRing");
 					tutorialRing.SetActive(true);
 					tutorialRing.transform.position = GameObject.FindGameObjectWithTag("dragon").transform.position;
 					tutorialRing.transform.position = new Vector3(tutorialRing.transform.position.x,tutorialRing.transform.position.y,tutorialRing.transform.position.z + 300);
@@ -1315,10 +1312,7 @@ public class MoveAirPlane : MonoBehaviour
 			
 			if(TutorialState == 6 && LoadMenuCalled == false)
 			{
-				// GameObject.Find skips inactive objects, and the ring waits inactive until this step.
-				GameObject tutorialRing = null;
-				foreach(GameObject ring in Resources.FindObjectsOfTypeAll(typeof(GameObject)))
-					if(ring.name == "TutorialRing") tutorialRing = ring;
+				GameObject tutorialRing = findEvenInactive("TutorialRing");
 				tutorialRing.SetActive(true);
 				tutorialRing.transform.position = GameObject.FindGameObjectWithTag("dragon").transform.position;
 				tutorialRing.transform.position = new Vector3(tutorialRing.transform.position.x,tutorialRing.transform.position.y,tutorialRing.transform.position.z + 300);
@@ -1358,6 +1352,18 @@ public class MoveAirPlane : MonoBehaviour
 			isplayingBeep = true;
 		}
 				   
+	}
+	
+	/// <summary>
+	/// The scene object of that name, found also while inactive, which GameObject.Find skips. The
+	/// tutorial ring waits inactive until step 6.
+	/// </summary>
+	static GameObject findEvenInactive(string name)
+	{
+		GameObject found = null;
+		foreach(GameObject go in Resources.FindObjectsOfTypeAll(typeof(GameObject)))
+			if(go.name == name) found = go;
+		return found;
 	}
 	
 	
