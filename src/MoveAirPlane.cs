@@ -520,9 +520,9 @@ public class MoveAirPlane : MonoBehaviour
 					// degrees is flattened to zero.
 					if(GroundTrigger.triggered   == 1 && speed < (Constants.AIRCRAFT_MINIMUM_SPEED_TO_STALL*1.5f))
 					{
-						if(base.transform.eulerAngles.x < 50f)
+						if(transform.eulerAngles.x < 50f)
 						{
-							if(base.transform.eulerAngles.x > 0f && isLandingGearDown)
+							if(transform.eulerAngles.x > 0f && isLandingGearDown)
 							{
 								transform.rotation = Quaternion.Euler(0f, transform.eulerAngles.y, transform.eulerAngles.z);
 							}
@@ -835,9 +835,9 @@ public class MoveAirPlane : MonoBehaviour
 						}
 						if(GroundTrigger.triggered   == 1 && speed < (Constants.AIRCRAFT_MINIMUM_SPEED_TO_STALL*1.5f))
 						{
-							if(base.transform.eulerAngles.x < 50f)
+							if(transform.eulerAngles.x < 50f)
 							{
-								if(base.transform.eulerAngles.x > 0f && isLandingGearDown)
+								if(transform.eulerAngles.x > 0f && isLandingGearDown)
 								{
 									transform.rotation = Quaternion.Euler(0f, transform.eulerAngles.y, transform.eulerAngles.z);
 								}
@@ -1056,9 +1056,9 @@ public class MoveAirPlane : MonoBehaviour
 				// stall speed as on mobile.
 				if(GroundTrigger.triggered ==1 && speed < Constants.AIRCRAFT_MAX_SPEED /2 )
 				{
-					if(base.transform.eulerAngles.x < 50.0f)
+					if(transform.eulerAngles.x < 50.0f)
 					{
-						if(base.transform.eulerAngles.x > 0.0f && isLandingGearDown)
+						if(transform.eulerAngles.x > 0.0f && isLandingGearDown)
 						{
 							transform.rotation = Quaternion.Euler(0, transform.eulerAngles.y, transform.eulerAngles.z);
 						}
@@ -1270,9 +1270,9 @@ public class MoveAirPlane : MonoBehaviour
 				
 				if(GroundTrigger.triggered ==1 && speed < Constants.AIRCRAFT_MAX_SPEED /2 )
 				{
-					if(base.transform.eulerAngles.x < 50.0f)
+					if(transform.eulerAngles.x < 50.0f)
 					{
-						if(base.transform.eulerAngles.x > 0.0f && isLandingGearDown)
+						if(transform.eulerAngles.x > 0.0f && isLandingGearDown)
 						{
 							transform.rotation = Quaternion.Euler(0, transform.eulerAngles.y, transform.eulerAngles.z);
 						}
