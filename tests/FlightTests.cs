@@ -3,7 +3,6 @@ using Xunit;
 
 public class FlightTests : GameTest
 {
-	// Job 1
 	[Fact]
 	public void TiltPitchesBanksTurnsAndEasesBack()
 	{
@@ -32,7 +31,7 @@ public class FlightTests : GameTest
 		Assert.InRange(Signed(s.dragon.transform.eulerAngles.z), -1f, 1f);
 	}
 
-	// Job 1: the stall, ground and key branches
+	// The stall, ground and key branches
 	[Fact]
 	public void StallGroundAndLiftBranches()
 	{
@@ -70,7 +69,6 @@ public class FlightTests : GameTest
 		Assert.Equal(800f, MoveAirPlane.speed);
 	}
 
-	// Job 2
 	[Fact]
 	public void KeyboardPitchesBanksAndThrottles()
 	{
@@ -93,7 +91,6 @@ public class FlightTests : GameTest
 		Assert.Equal(780f, MoveAirPlane.speed, 1);
 	}
 
-	// Job 12
 	[Fact]
 	public void HittingTheGroundCrashes()
 	{
@@ -108,7 +105,7 @@ public class FlightTests : GameTest
 		Assert.Equal(359f, GameObject.Find("EmptyBody").transform.eulerAngles.y, 1);
 	}
 
-	// Job 12: collisions count in GAMEPLAY only, and end the level once
+	// Collisions count in GAMEPLAY only, and end the level once
 	[Fact]
 	public void CollisionsCountOnlyInGameplayBeforeTheEnd()
 	{
@@ -124,7 +121,6 @@ public class FlightTests : GameTest
 		Assert.Equal(GameManager.GameState.GAMEPLAY, State);
 	}
 
-	// Job 13
 	[Fact]
 	public void WaterSplashesWhileTouched()
 	{
@@ -138,7 +134,6 @@ public class FlightTests : GameTest
 		Assert.False(GameObject.Find("WaterSplash2").particleEmitter.emit);
 	}
 
-	// Job 14
 	[Fact]
 	public void LevelCompletedRewardsAndShowsTheEnd()
 	{
@@ -167,7 +162,6 @@ public class FlightTests : GameTest
 		Assert.Equal(GameManager.GameState.CAMERAROTATION, State);
 	}
 
-	// Job 15
 	[Fact]
 	public void CrashAnimationEndsTheGame()
 	{
@@ -180,7 +174,6 @@ public class FlightTests : GameTest
 		Assert.Equal(0f, MoveAirPlane.speed);
 	}
 
-	// Job 16
 	[Fact]
 	public void CrashForceThenResetKeys()
 	{
@@ -203,7 +196,6 @@ public class FlightTests : GameTest
 		Assert.Equal("3", Host.levelAsked);
 	}
 
-	// Job 17
 	[Fact]
 	public void ResetAxesTakesTheTiltAsBaseline()
 	{
@@ -221,7 +213,6 @@ public class FlightTests : GameTest
 		Assert.Equal(0.3f, Mover.vertical, 3);
 	}
 
-	// Job 20
 	[Fact]
 	public void AircraftSetUpCalls()
 	{
@@ -243,7 +234,6 @@ public class FlightTests : GameTest
 		Assert.Equal(60f, s.dragon.transform.position.y, 3);
 	}
 
-	// Job 21
 	[Fact]
 	public void LeavingTheLevelRestoresTheMusic()
 	{
@@ -259,7 +249,6 @@ public class FlightTests : GameTest
 		Assert.False(sounds.swoopSoundSource.isPlaying);
 	}
 
-	// Job 18
 	[Fact]
 	public void RadarPlacesFollowsHidesAndTurns()
 	{

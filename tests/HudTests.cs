@@ -3,7 +3,6 @@ using Xunit;
 
 public class HudTests : GameTest
 {
-	// Job 4
 	[Fact]
 	public void ThrottleSliderSetsTheSpeedBands()
 	{
@@ -42,7 +41,7 @@ public class HudTests : GameTest
 		Assert.False(engine.isPlaying);
 	}
 
-	// Job 11: braking holds the throttle back
+	// Braking holds the throttle back
 	[Fact]
 	public void BrakingStopsThrottleOnGroundAndAboveHalfSpeed()
 	{
@@ -61,7 +60,6 @@ public class HudTests : GameTest
 		Assert.Equal(500f, MoveAirPlane.speed);
 	}
 
-	// Job 5
 	[Fact]
 	public void SpeedAndHeightLabels()
 	{
@@ -75,7 +73,6 @@ public class HudTests : GameTest
 		Assert.Equal("75.89 m", s.heightLbl.text);
 	}
 
-	// Job 6
 	[Fact]
 	public void CameraButtonSwitchesCameras()
 	{
@@ -94,7 +91,6 @@ public class HudTests : GameTest
 		Assert.True(s.mainCamera.camera.enabled && !s.fixedCamera.camera.enabled);
 	}
 
-	// Job 7
 	[Fact]
 	public void HomeButtonLoadsTheMenu()
 	{
@@ -103,7 +99,6 @@ public class HudTests : GameTest
 		Assert.Equal("MenuScene", Host.levelAsked);
 	}
 
-	// Job 8
 	[Fact]
 	public void PauseOpensOneMenuOnEscape()
 	{
@@ -119,7 +114,6 @@ public class HudTests : GameTest
 		Assert.Equal(2, Count("MissionPauseMenu"));
 	}
 
-	// Job 9
 	[Fact]
 	public void RaceButtonStartsTheRaceOnce()
 	{
@@ -140,7 +134,6 @@ public class HudTests : GameTest
 		Assert.True(MoveAirPlane.isPlaneStarted);
 	}
 
-	// Job 10
 	[Fact]
 	public void LandingGearLowersAndRetracts()
 	{
@@ -181,7 +174,6 @@ public class HudTests : GameTest
 		Assert.Equal("Landing_Gear_Up_Position", s.landingGear.spriteName);
 	}
 
-	// Job 11
 	[Fact]
 	public void BrakeButtonAlternates()
 	{

@@ -5,7 +5,6 @@ public class TutorialTests : GameTest
 {
 	static string Sprite { get { return GameObject.Find("InstructionSprite").GetComponent<UISprite>().spriteName; } }
 
-	// Job 3
 	[Fact]
 	public void TutorialMenuComesAndOkAdvances()
 	{
@@ -24,7 +23,7 @@ public class TutorialTests : GameTest
 		Assert.Equal("tutorial_down", Sprite);
 	}
 
-	// Job 3: each step opens the next menu once its control was used
+	// Each step opens the next menu once its control was used
 	[Fact]
 	public void EachStepWaitsForItsControl()
 	{
@@ -56,7 +55,6 @@ public class TutorialTests : GameTest
 		Assert.Equal(0, Count("TutorialMenu"));
 	}
 
-	// Job 19
 	[Fact]
 	public void LabelTypesOutItsText()
 	{
@@ -79,7 +77,6 @@ public class TutorialTests : GameTest
 		Assert.Equal("the dragon flies through every\nring on the way home", label.text);
 	}
 
-	// Job 19
 	[Fact]
 	public void DisplayInstructionSlidesTypesAndClears()
 	{
