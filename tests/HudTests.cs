@@ -10,27 +10,27 @@ public class HudTests : GameTest
 		AudioSource engine = s.dragon.audio;
 		Assert.True(engine.isPlaying);
 		engine.Stop();
-		GameObject slider = GameObject.Find("speedSlider");
+		UISlider slider = GameObject.Find("speedSlider").GetComponent<UISlider>();
 		foreach (float value in new[] { 0.25f, 0.8f })
 		{
-			slider.GetComponent<UISlider>().sliderValue = value;
+			slider.sliderValue = value;
 			Host.Frame();
 			Assert.False(MoveAirPlane.isCtrl || MoveAirPlane.isShift);
 		}
-		slider.GetComponent<UISlider>().sliderValue = 0.1f;
+		slider.sliderValue = 0.1f;
 		Host.Frame();
 		Assert.True(MoveAirPlane.isShift && !MoveAirPlane.isCtrl);
 		MoveAirPlane.speed = 700;
 		Host.Run(1);
 		Assert.Equal(700f, MoveAirPlane.speed);
 
-		slider.GetComponent<UISlider>().sliderValue = 0.9f;
+		slider.sliderValue = 0.9f;
 		Host.Frame();
 		Assert.True(MoveAirPlane.isCtrl && !MoveAirPlane.isShift);
 		Host.Run(1);
 		Assert.Equal(800f, MoveAirPlane.speed, 1);
 
-		slider.GetComponent<UISlider>().sliderValue = 0.5f;
+		slider.sliderValue = 0.5f;
 		Host.Frame();
 		MoveAirPlane.speed = 900;
 		Host.Run(1);
